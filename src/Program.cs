@@ -24,11 +24,10 @@ namespace DalriNo
 
                 int ygcType;
                 // A non-numeric type leaves ygcType at 0, which casts to YGCType.None, so gen
-                // writes nothing.
+                // writes nothing and "wrong args !" is printed.
                 int.TryParse(args[1], out ygcType);
                 YGCGen ygcGen = new YGCGen(ygcType, args[2], args[3]);
-                ygcGen.gen();
-                Console.WriteLine("YGC Created !");
+                Console.WriteLine(ygcGen.gen() ? "YGC Created !" : "wrong args !");
             }
         }
     }

@@ -43,11 +43,11 @@ namespace DalriNo
         }
 
 
-        public void gen()
+        public bool gen()
         {
             if (_type == YGCType.None || string.IsNullOrEmpty(_name))
             {
-                return;
+                return false;
             }
 
             // The enum prints by name, so type 2 with name "Foo" gives "Behavior_Foo".
@@ -98,6 +98,7 @@ namespace DalriNo
             {
                 Utils.writeFile(string.Format("{0}/{1}_{2}.xpl", dirPath, _type, _name), "--");
             }
+            return true;
 
         }
     }
